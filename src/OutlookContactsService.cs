@@ -34,7 +34,10 @@ namespace OutlookContacts
 
                 for (int index = 1; index < contactsFolder.Items.Count + 1; index++)
                 {
-                    var item = (ContactItem)contactsFolder.Items[index];
+                    if (!(contactsFolder.Items[index] is ContactItem item))
+                    {
+                        continue;
+                    }
 
                     var emails = new List<IEmailAddress>();
                     if (!string.IsNullOrWhiteSpace(item.Email1Address))
